@@ -1,0 +1,17 @@
+#!/usr/bin/env bash
+# Compila el sitio y arranca lo que necesita: fastcgi-mono-server4 detras de nginx en 127.0.0.1:8080.
+set -e
+cd "$(dirname "$0")"
+raiz=$PWD
+dotnet build src
+mkdir -p /tmp/jallelor
+pkill -f fastcgi-mono-server4 || true
+nginx -p "$raiz/" -c nginx.conf -s stop 2>/dev/null || true
+nohup fastcgi-mono-server4 --applications=/:"$raiz/src" --socket=tcp:127.0.0.1:9000 > /tmp/jallelor/mono.log 2>&1 &
+nginx -p "$raiz/" -c nginx.conf
+for i in $(seq 60); do
+    curl -sf -o /dev/null http://127.0.0.1:8080/ && exit 0
+    sleep 2
+done
+echo "el sitio no responde; ver /tmp/jallelor/*.log" >&2
+exit 1
