@@ -1,9 +1,13 @@
 #!/usr/bin/env bash
-# Compila el sitio y arranca lo que necesita: fastcgi-mono-server4 detras de nginx en 127.0.0.1:8080.
+# Compila el sitio y arranca lo que necesita: PostgreSQL, fastcgi-mono-server4 detras de nginx en 127.0.0.1:8080.
 set -e
 cd "$(dirname "$0")"
 raiz=$PWD
 dotnet build src
+# PostgreSQL 15 (cluster de Debian "15 main"): rol, base y esquema
+pg_ctlcluster 15 main start 2>/dev/null || true
+su postgres -c "createuser jallelor; createdb -O jallelor jallelor; psql -qc \"ALTER ROLE jallelor PASSWORD 'jallelor'\"" 2>/dev/null || true
+PGPASSWORD=jallelor psql -q -h 127.0.0.1 -U jallelor -d jallelor -f db/esquema.sql
 mkdir -p /tmp/jallelor
 pkill -f fastcgi-mono-server4 || true
 nginx -p "$raiz/" -c nginx.conf -s stop 2>/dev/null || true

@@ -49,6 +49,7 @@ namespace jallelor.vistas
                     //si cumple entra a revisar si debe guardar la session
                     if (dt.Rows.Count == 1 && usuario == dt.Rows[0]["consulta_login"].ToString() ) {
                         if (chkIdRecordar.Checked) {
+                            System.Web.Security.FormsAuthentication.SetAuthCookie(usuario, true);
                         }
                     } else {//no es igual, no esta registrado
                         System.Web.UI.ScriptManager.RegisterClientScriptBlock(this, this.GetType(), "alertMessage", "alert('Usuario no registrado')", true);
