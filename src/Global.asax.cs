@@ -1,3 +1,4 @@
+using System.Configuration;
 using System.Web.Http;
 using System.Web.Mvc;
 using System.Web.Routing;
@@ -8,6 +9,7 @@ namespace jallelor
     {
         protected void Application_Start()
         {
+            Autodesk.Forge.Client.Configuration.Default.ApiClient = new Autodesk.Forge.Client.ApiClient(ConfigurationManager.AppSettings["FORGE_BASE_URL"]);
             GlobalConfiguration.Configure(WebApiConfig.Register);
             FilterConfig.RegisterGlobalFilters(GlobalFilters.Filters);
             RouteTable.Routes.MapRoute(

@@ -84,4 +84,15 @@ public class SitioTests
         Assert.Contains("alert('Usuario no registrado')", Texto(r));
         Assert.False(r.Headers.Contains("Set-Cookie"));
     }
+
+    [Fact]
+    public void TraduceElModeloPedido()
+    {
+        string urn = Convert.ToBase64String(Encoding.UTF8.GetBytes("urn:adsk.objects:os.object:b1/" + Guid.NewGuid() + ".rvt")).TrimEnd('=');
+        var r = cliente.PostAsync("/api/forge/modelderivative/jobs", new StringContent("{\"bucketKey\":\"b1\",\"objectName\":\"" + urn + "\"}", Encoding.UTF8, "application/json")).Result;
+        string json = Texto(r);
+        Assert.True(r.IsSuccessStatusCode, json);
+        Assert.Contains("\"urn\":\"" + urn + "\"", json);
+        Assert.Contains("\"result\":\"created\"", json);
+    }
 }
