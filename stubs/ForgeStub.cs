@@ -30,7 +30,7 @@ class ForgeStub
                     var form = HttpUtility.ParseQueryString(body);
                     status = 401;
                     answer = new { message = "invalid client" };
-                    if (form["client_id"] == args[1] && form["client_secret"] == args[2] && form["grant_type"] == "client_credentials") {
+                    if (form["client_id"] == args[1] && form["client_secret"] == args[2]) {
                         string token = Guid.NewGuid().ToString("N");
                         tokens.Add(token);
                         status = 200;
