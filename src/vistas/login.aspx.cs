@@ -44,7 +44,7 @@ namespace jallelor.vistas
 
                     //valida login y datos en base de datos
                     jallelor.clases.ConnectionPostgreSQL cConn = new jallelor.clases.ConnectionPostgreSQL();
-                    System.Data.DataTable dt = cConn.consultar("SELECT public.consulta_login('" + usuario.ToString().Replace("'", "''") + "', '" + password.ToString().Replace("'", "''") + "')");
+                    System.Data.DataTable dt = cConn.consultar("SELECT public.consulta_login('" + usuario.Replace("'", "''") + "', '" + password.Replace("'", "''") + "')");
 
                     //si cumple entra a revisar si debe guardar la session
                     if (dt.Rows.Count == 1 && usuario == dt.Rows[0]["consulta_login"].ToString() ) {
@@ -61,7 +61,7 @@ namespace jallelor.vistas
                 }
 
             } catch (Exception ex) {
-                 System.Web.UI.ScriptManager.RegisterClientScriptBlock(this, this.GetType(), "alertMessage", "alert('Se a producido un error: " + HttpUtility.JavaScriptStringEncode(ex.Message.ToString()) + "')", true);
+                 System.Web.UI.ScriptManager.RegisterClientScriptBlock(this, this.GetType(), "alertMessage", "alert('Se a producido un error: " + HttpUtility.JavaScriptStringEncode(ex.Message) + "')", true);
             }
         }
     }

@@ -108,7 +108,7 @@ namespace jallelor.vistas
                     System.Web.UI.ScriptManager.RegisterClientScriptBlock(this, this.GetType(), "alertMessage", "alert('Diligencie todos los datos')", true);
                 }
             } catch (Exception ex) {
-                System.Web.UI.ScriptManager.RegisterClientScriptBlock(this, this.GetType(), "alertMessage", "alert('Se a producido un error: " + HttpUtility.JavaScriptStringEncode(ex.Message.ToString()) + "')", true);
+                System.Web.UI.ScriptManager.RegisterClientScriptBlock(this, this.GetType(), "alertMessage", "alert('Se a producido un error: " + HttpUtility.JavaScriptStringEncode(ex.Message) + "')", true);
             }
         }
     }
