@@ -83,7 +83,6 @@ namespace jallelor.vistas
                         string xApellidos  = txtIDApellidos.Text;
                         string xContrasena  = txtIdContrasena.Text;
                         bool   xNotificacion = chkCorreo.Checked;
-                        bool   xTerminos = chkTerminoCondiciones.Checked;
                         string xFecha = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
                         dt = cConn.consultar(string.Format(@"SELECT public.insertar_registro_cliente(
