@@ -39,8 +39,7 @@ namespace jallelor.Controllers
             // start the translation job
             Autodesk.Forge.DerivativesApi api = new Autodesk.Forge.DerivativesApi();
             api.Configuration.AccessToken = oauth.access_token;
-            dynamic job = await api.TranslateAsync(postModelJobInput);
-            return job;
+            return await api.TranslateAsync(postModelJobInput);
         }
     }
 }

@@ -13,12 +13,11 @@ namespace jallelor.Controllers
         public static async Task<dynamic> GetInternalAsync()
         {
             TwoLeggedApi oauth = new TwoLeggedApi();
-            dynamic bearer = await oauth.AuthenticateAsync(
+            return await oauth.AuthenticateAsync(
                 ConfigurationManager.AppSettings["FORGE_CLIENT_ID"],
                 ConfigurationManager.AppSettings["FORGE_CLIENT_SECRET"],
                 "client_credentials",
                 new Scope[] { Scope.DataRead, Scope.DataWrite });
-            return bearer;
         }
     }
 }
